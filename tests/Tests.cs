@@ -1,0 +1,38 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using BenchmarkDotNet.Attributes;
+using Xunit;
+
+public class ParamsAllValuesAttributeTests
+{
+    private class Marked
+    {
+        [ParamsAllValues] public int Field = 1;
+        [ParamsAllValues] public int Property { get; set; }
+    }
+
+    [Fact]
+    public void MarksFieldsAndPropertiesOnceEach()
+    {
+        var marked = typeof(Marked).GetMembers().Where(m => m.IsDefined(typeof(ParamsAllValuesAttribute)));
+        Assert.Equal(["Field", "Property"], marked.Select(m => m.Name).Order());
+        var usage = typeof(ParamsAllValuesAttribute).GetCustomAttribute<AttributeUsageAttribute>()!;
+        Assert.Equal(AttributeTargets.Field | AttributeTargets.Property, usage.ValidOn);
+        Assert.False(usage.AllowMultiple);
+    }
+}
+
+// Program's statics and the console are shared, so its tests stay in one class.
+public class ProgramTests
+{
+    [Fact]
+    public void DoubleMapsTheSeedFractionIntoTheRange()
+    {
+        ulong seed = Program.RAND_START;
+        Program.RAND_START = 1ul << 63;
+        double result = Program.Double(5, 10);
+        Program.RAND_START = seed;
+        Assert.Equal(7.5, result);
+    }
+}
