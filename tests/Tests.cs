@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using BenchmarkDotNet.Attributes;
@@ -34,5 +36,20 @@ public class ProgramTests
         double result = Program.Double(5, 10);
         Program.RAND_START = seed;
         Assert.Equal(7.5, result);
+    }
+
+    [Fact]
+    public void MainPrintsSystemFpuAndResult()
+    {
+        TextWriter output = Console.Out;
+        StringWriter printed = new();
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+        Console.SetOut(printed);
+        // Input is redirected, so the closing Console.ReadKey throws.
+        Assert.Throws<InvalidOperationException>(Program.Main);
+        Console.SetOut(output);
+        string text = printed.ToString();
+        Assert.Contains("FPU control word: 0000001F\nFPU rounding mode: 00000000\n", text);
+        Assert.EndsWith("final result: 7.705323332120247\n", text);
     }
 }
