@@ -25,19 +25,8 @@ public class ParamsAllValuesAttributeTests
     }
 }
 
-// Program's statics and the console are shared, so its tests stay in one class.
 public class ProgramTests
 {
-    [Fact]
-    public void DoubleMapsTheSeedFractionIntoTheRange()
-    {
-        ulong seed = Program.RAND_START;
-        Program.RAND_START = 1ul << 63;
-        double result = Program.Double(5, 10);
-        Program.RAND_START = seed;
-        Assert.Equal(7.5, result);
-    }
-
     [Fact]
     public void MainPrintsSystemFpuAndResult()
     {

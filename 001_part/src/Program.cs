@@ -62,7 +62,9 @@ public class Program
     {
         try
         {
-            foreach (var query in new ManagementObjectSearcher($"select {property} from {key}").Get())
+            using var searcher = new ManagementObjectSearcher($"select {property} from {key}");
+            using var results = searcher.Get();
+            foreach (var query in results)
             {
                 foreach (var prop in query.Properties)
                 {

@@ -6,16 +6,22 @@ using System.Linq;
 
 namespace System.Management
 {
-    public class ManagementObjectSearcher(string query)
+    public class ManagementObjectSearcher(string query) : ComponentModel.Component
     {
-        public IEnumerable<ManagementBaseObject> Get()
+        public ManagementObjectCollection Get()
         {
             if (query.ToLowerInvariant().Split(' ') is ["select", "caption", "from", "win32_operatingsystem"])
             {
                 string line = File.ReadLines("/etc/os-release").First(l => l.StartsWith("PRETTY_NAME="));
-                yield return new ManagementBaseObject([new PropertyData(line.Substring(12).Trim('"'))]);
+                return new([new ManagementBaseObject([new PropertyData(line.Substring(12).Trim('"'))])]);
             }
+            return new([]);
         }
+    }
+
+    public class ManagementObjectCollection(IEnumerable<ManagementBaseObject> objects) : ComponentModel.Component
+    {
+        public IEnumerator<ManagementBaseObject> GetEnumerator() => objects.GetEnumerator();
     }
 
     public record ManagementBaseObject(IEnumerable<PropertyData> Properties);

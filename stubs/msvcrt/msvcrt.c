@@ -1,4 +1,4 @@
-/* Stand-in for msvcrt.dll off Windows: _controlfp's control word, kept in <fenv.h>. */
+/* Stand-in for msvcrt.dll off Windows: _controlfp reads the control word from <fenv.h>; it sets none. */
 #define _GNU_SOURCE
 #include <fenv.h>
 
@@ -16,11 +16,5 @@ unsigned int _controlfp(unsigned int newcw, unsigned int mask)
         if (!(fegetexcept() & exceptions[i]))
             cw |= 1u << i;
     }
-    cw = (cw & ~mask) | (newcw & mask);
-    if (mask & 0x300)
-        fesetround(roundings[cw >> 8 & 3]);
-    for (unsigned int i = 0; i < 5; i++)
-        if (mask & 1u << i)
-            (cw & 1u << i ? fedisableexcept : feenableexcept)(exceptions[i]);
     return cw;
 }
