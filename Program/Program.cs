@@ -20,9 +20,9 @@ public class Program
         double val = RAND_START;
         
         Console.WriteLine($"val: {val:G17}");
-        // 18446744073709551615.0 also rounds, to 2^64, so the quotient is always below 1 for any
+        // ulong.MaxValue also rounds, to 2^64, so the quotient is always below 1 for any
         // seed short of ulong.MaxValue; a seed that rounds up to 2^64 gives exactly 1.
-        return val / 18446744073709551615.0;
+        return val / ulong.MaxValue;
     }
     
     public static double Double(double low, double high)
