@@ -58,15 +58,15 @@ public class Program
         Console.ReadKey();
     }
     
-    static object? QueryHardwareInfo(string key, string property)
+    static object? QueryHardwareInfo(string wmiClass, string property)
     {
         try
         {
-            using var searcher = new ManagementObjectSearcher($"select {property} from {key}");
+            using var searcher = new ManagementObjectSearcher($"select {property} from {wmiClass}");
             using var results = searcher.Get();
-            foreach (var query in results)
+            foreach (var result in results)
             {
-                foreach (var prop in query.Properties)
+                foreach (var prop in result.Properties)
                 {
                     // Returns the first property of the first result only; no results gives null.
                     return prop.Value;
